@@ -1,0 +1,6 @@
+using System.Security.Cryptography;
+using UnityEngine;
+
+public class MnPhoton : Singleton<MnPhoton>
+{
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class SpawnDestroyer : MonoBehaviour 
+{
+	void OnTriggerEnter(Collider other)
+	{
+		if(other.gameObject.tag == "TrafficCar")
+		{
+			// The trigger collider may be on a child, so the whole traffic car root is disabled.
+			TrafficOptimizer temp = other.transform.GetComponentInParent<TrafficOptimizer>();
+			temp.gameObject.SetActive(false);
+			MnDebug.Log("SpawnDestroyer!!!");
+		}
+	}
+}

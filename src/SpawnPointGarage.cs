@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class SpawnPointGarage : MonoBehaviour 
+{
+	void Start () 
+	{
+		// Spawns the last used car at this point.
+		GameObject temp = (GameObject) Instantiate(Singleton<MnAssets>.ins.dbBody.GetByID(Singleton<MnPlayer>.ins.savePlayer.lastCar).gameObject, transform.position, transform.rotation);
+    }
+}
