@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Wraps the Facebook plugin so the player's name, picture and login flag end up in the saved

@@ -13,6 +13,12 @@ public class SaveMission : ISerializable
 
     public int[] score;
 
+    public SaveMission()
+    {
+        this.unlocked = new bool[DefaultValues.missions];
+        this.score = new int[DefaultValues.missions];
+    }
+
     /// <summary>
     /// Runs on deserialisation; field names must match those written in GetObjectData.
     /// </summary>

@@ -1,0 +1,6 @@
+public enum InputType
+{
+	hardware,
+	gyro,
+	other
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The player's own car.
+/// </summary>
+public class MnAvatar : Singleton<MnAvatar>
+{
+    public EffectsBody effectsBody;
+}

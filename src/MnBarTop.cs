@@ -1,0 +1,4 @@
+public class MnBarTop : Singleton<MnBarTop>
+{
+    public TweenAlpha tweenAlpha;
+}

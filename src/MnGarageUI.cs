@@ -1,0 +1,4 @@
+public class MnGarageUI : Singleton<MnGarageUI>
+{
+    public TweenAlpha panelAlpha;
+}
