@@ -21,8 +21,7 @@ public class MnFacebook : Singleton<MnFacebook>
 
     public void Logout()
     {
-        // This handler stays subscribed, so each Logout call adds another copy and OnLogout then
-        // runs once per call.
+        // OnLogout unsubscribes itself when it fires, so it runs once per logout.
         SPFacebook.OnLogOut += this.OnLogout;
         SA.Common.Pattern.Singleton<SPFacebook>.Instance.Logout();
     }
@@ -69,6 +68,7 @@ public class MnFacebook : Singleton<MnFacebook>
 
     private void OnLogout()
     {
+        SPFacebook.OnLogOut -= this.OnLogout;
         PlayerPrefs.SetInt("LoginFacebook", 0);
         Singleton<MnPlayer>.ins.saveProfile.fbLog = false;
         Singleton<MnPlayer>.ins.Save();

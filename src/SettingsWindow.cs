@@ -145,14 +145,14 @@ public class SettingsWindow : MonoBehaviour
 	
 	/// <summary>
 	/// Singletons are destroyed before prefs are wiped and scene 1 reloads, so none keeps stale
-	/// state. The ResetGame flag is set before DeleteAll runs.
+	/// state. The ResetGame flag is set after DeleteAll, so it survives the wipe.
 	/// </summary>
 	void ResetNow()
 	{
 		DeleteAllSingleton();
 
-		PlayerPrefs.SetInt("ResetGame", 1);
 		StPlayerPrefs.DeleteAll();
+		PlayerPrefs.SetInt("ResetGame", 1);
 		
 		Application.LoadLevel( 1 );
 	}

@@ -40,7 +40,7 @@ public class ServicesTests : Scene
 	}
 
 	[Fact]
-	public void FacebookLogoutClearsTheFlag()
+	public void FacebookLogoutClearsTheFlagOncePerLogout()
 	{
 		int refreshes = 0;
 		Add<MnActions>().onRefresh += () => refreshes++;
@@ -51,7 +51,9 @@ public class ServicesTests : Scene
 		refreshes = 0;
 
 		facebook.Logout();
+		facebook.Logout();
 
+		Assert.Equal(2, refreshes);
 		Assert.False(player.saveProfile.fbLog);
 		Assert.False(new SaveProfile().Load().fbLog);
 		Assert.Equal(0, PlayerPrefs.GetInt("LoginFacebook"));

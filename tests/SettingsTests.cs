@@ -82,6 +82,7 @@ public class SettingsTests : Scene
 		popup.Accept();
 
 		Assert.Null(StPlayerPrefs.Get("SavePlayer"));
+		Assert.Equal(1, PlayerPrefs.GetInt("ResetGame"));
 		Assert.True(Singleton<MnPlayer>.ins == null);
 		Assert.Equal(1, Application.loadedLevel);
 	}
