@@ -16,6 +16,7 @@ public abstract class Scene
 		PlayerPrefs.DeleteAll();
 		AudioListener.pause = false;
 		UM_AdManager.IsInited = false;
+		SA.Common.Pattern.Singleton<SPFacebook>.Instance.loginFails = false;
 		StMission.id = 1;
 	}
 

@@ -45,7 +45,6 @@ public class ServicesTests : Scene
 		int refreshes = 0;
 		Add<MnActions>().onRefresh += () => refreshes++;
 		MnPlayer player = Add<MnPlayer>();
-		SA.Common.Pattern.Singleton<SPFacebook>.Instance.loginFails = false;
 		MnFacebook facebook = Add<MnFacebook>();
 		facebook.Login();
 		refreshes = 0;
