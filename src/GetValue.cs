@@ -14,7 +14,7 @@ public static class GetValue
     {
         foreach (SerializationEntry entry in info) {
             if (entry.Name == name) {
-                value = (T)info.GetValue(name, typeof(T));
+                value = (T)entry.Value;
                 return;
             }
         }
