@@ -109,12 +109,13 @@ public class SettingsWindow : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Unsubscribes itself so later quality changes do not fire this twice.
+	/// Unsubscribes both handlers so later quality changes do not fire them again.
 	/// </summary>
 	void OnQualityChange ()
 	{
 		Debug.Log("QualitySet");
 		Singleton<MnQuality>.ins.onQualityChange -= OnQualityChange;
+		Singleton<MnQuality>.ins.onQualityCancel -= OnQualityCancel;
 		
 		PlayerPrefs.SetInt("QualitySet", 1);
 		Singleton<MnPlayer>.ins.savePlayer.quality = quality.value;
@@ -128,6 +129,7 @@ public class SettingsWindow : MonoBehaviour
 	void OnQualityCancel ()
 	{
 		Singleton<MnQuality>.ins.onQualityCancel -= OnQualityCancel;
+		Singleton<MnQuality>.ins.onQualityChange -= OnQualityChange;
 		quality.value = Singleton<MnPlayer>.ins.savePlayer.quality;
 	}
 
