@@ -24,7 +24,7 @@ public class MnFbAudience : Singleton<MnFbAudience>
     private bool isRegistered;
 
     [NonSerialized]
-    private string idInterstitiad = "00";
+    private string idInterstitial = "00";
 
     private void Start()
     {
@@ -88,8 +88,8 @@ public class MnFbAudience : Singleton<MnFbAudience>
         this.isInited = true;
         MnDebug.Log("MnFbAudience.Init");
         // The placement id must be set before the ad object is built from it.
-        this.idInterstitiad = "YOUR_AUDIENCE_NETWORK_PLACEMENT_ID";
-        this.interstitialAd = new InterstitialAd(this.idInterstitiad);
+        this.idInterstitial = "YOUR_AUDIENCE_NETWORK_PLACEMENT_ID";
+        this.interstitialAd = new InterstitialAd(this.idInterstitial);
         this.RegisterCallbacks(true);
         this.LoadInterstitialAd();
     }
