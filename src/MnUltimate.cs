@@ -92,15 +92,15 @@ public class MnUltimate : Singleton<MnUltimate>
         }
         this.isRegistered = value;
         if (value) {
-            UM_AdManager.OnInterstitialLoaded += new Action(this.HandleOnInterstitialLoaded);
-            UM_AdManager.OnInterstitialLoadFail += new Action(this.HandleOnInterstitialLoadFail);
-            UM_AdManager.OnInterstitialClosed += new Action(this.HandleOnInterstitialClosed);
+            UM_AdManager.OnInterstitialLoaded += this.HandleOnInterstitialLoaded;
+            UM_AdManager.OnInterstitialLoadFail += this.HandleOnInterstitialLoadFail;
+            UM_AdManager.OnInterstitialClosed += this.HandleOnInterstitialClosed;
         } else {
             // Removing a newly built delegate works because delegates for the same instance and
             // method compare equal.
-            UM_AdManager.OnInterstitialLoaded -= new Action(this.HandleOnInterstitialLoaded);
-            UM_AdManager.OnInterstitialLoadFail -= new Action(this.HandleOnInterstitialLoadFail);
-            UM_AdManager.OnInterstitialClosed -= new Action(this.HandleOnInterstitialClosed);
+            UM_AdManager.OnInterstitialLoaded -= this.HandleOnInterstitialLoaded;
+            UM_AdManager.OnInterstitialLoadFail -= this.HandleOnInterstitialLoadFail;
+            UM_AdManager.OnInterstitialClosed -= this.HandleOnInterstitialClosed;
         }
     }
 
