@@ -9,7 +9,7 @@ public class MnAnalytics : Singleton<MnAnalytics>
 		// Base Awake runs first to keep the singleton setup.
 		base.Awake();
 		// The version string sent to Google Analytics is the app version plus the platform.
-		SetVersion(Application.version.ToString() + " " + Application.platform.ToString());
+		SetVersion(Application.version + " " + Application.platform.ToString());
 	}
 
 	void Start ()

@@ -143,7 +143,7 @@ public class MnScorePanel : Singleton<MnScorePanel>
 		// Money and leaderboard are only updated after the count-up ends, so disabling the panel
 		// mid-animation skips payment.
 		Singleton<MnPlayer>.ins.AddMoney(amount, false);
-		Singleton<MnPlayer>.ins.SetLeaderboard((int)StMission.id, score);
+		Singleton<MnPlayer>.ins.SetLeaderboard(StMission.id, score);
 
 		yield return StartCoroutine(CoroutineUtils.WaitForUnscaledSeconds(0.5f));
 		Singleton<MnAdvertisement>.ins.ShowInterstitialAd();

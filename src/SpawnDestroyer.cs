@@ -7,8 +7,7 @@ public class SpawnDestroyer : MonoBehaviour
 		if(other.gameObject.tag == "TrafficCar")
 		{
 			// The trigger collider may be on a child, so the whole traffic car root is disabled.
-			TrafficOptimizer temp = other.transform.GetComponentInParent<TrafficOptimizer>();
-			temp.gameObject.SetActive(false);
+			other.transform.GetComponentInParent<TrafficOptimizer>().gameObject.SetActive(false);
 			MnDebug.Log("SpawnDestroyer!!!");
 		}
 	}

@@ -5,6 +5,6 @@ public class SpawnPointGarage : MonoBehaviour
 	void Start () 
 	{
 		// Spawns the last used car at this point.
-		GameObject temp = (GameObject) Instantiate(Singleton<MnAssets>.ins.dbBody.GetByID(Singleton<MnPlayer>.ins.savePlayer.lastCar).gameObject, transform.position, transform.rotation);
+		Instantiate(Singleton<MnAssets>.ins.dbBody.GetByID(Singleton<MnPlayer>.ins.savePlayer.lastCar).gameObject, transform.position, transform.rotation);
     }
 }
