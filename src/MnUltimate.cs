@@ -96,7 +96,7 @@ public class MnUltimate : Singleton<MnUltimate>
             UM_AdManager.OnInterstitialLoadFail += this.HandleOnInterstitialLoadFail;
             UM_AdManager.OnInterstitialClosed += this.HandleOnInterstitialClosed;
         } else {
-            // Removing a newly built delegate works because delegates for the same instance and
+            // Removing by method group works because delegates for the same instance and
             // method compare equal.
             UM_AdManager.OnInterstitialLoaded -= this.HandleOnInterstitialLoaded;
             UM_AdManager.OnInterstitialLoadFail -= this.HandleOnInterstitialLoadFail;
